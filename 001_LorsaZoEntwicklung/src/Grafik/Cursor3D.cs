@@ -1,0 +1,65 @@
+namespace LorsaZo.Entwicklung.Grafik
+{
+    using System;
+    using System.Linq;
+    using LorsaZo.Entwicklung.Core;
+    using Microsoft.Xna.Framework;
+    using Microsoft.Xna.Framework.Graphics;
+
+
+    public class Cursor3D
+    {
+        private Vector3 pPosition;
+
+        private Vector3 pPrevPosition;
+
+        private Model pModel;
+
+        public Vector3 Position { get { return pPosition; } }
+
+        public Vector3 PrevPosition { get { return pPrevPosition; } }
+
+        public Cursor3D(Vector3 _pos)
+        {
+            pPosition = _pos;
+            pPrevPosition = this.Position;
+
+            pModel = (Model)ContentManager.loadContent<Model>("objects/SphereLowPoly");
+        }
+
+        public void Draw(GameTime _gameTime, Camera3D _camera)
+        {
+            // position
+            Matrix[] transforms = new Matrix[pModel.Bones.Count];
+            pModel.CopyAbsoluteBoneTransformsTo(transforms);
+
+            //draw
+            foreach (var mesh in pModel.Meshes.ToArray())
+            {
+                foreach (var effect in mesh.Effects)
+                {
+                    var effect1 = (BasicEffect)effect;
+
+                    effect1.EnableDefaultLighting();
+
+                    effect1.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(pPosition);
+                    effect1.View = _camera.ViewMatrix;
+                    effect1.Projection = _camera.ProjectionMatrix;
+                }
+                mesh.Draw();
+            }
+        }
+
+        public void Move(Vector3 _move)
+        {
+            pPrevPosition = new Vector3(pPosition.X, pPosition.Y, pPosition.Z);
+            pPosition = Vector3.Add(pPosition, _move);
+        }
+
+        public void SetTo(Vector3 _pos)
+        {
+            pPrevPosition = new Vector3(pPosition.X, pPosition.Y, pPosition.Z);
+            pPosition = _pos;
+        }
+    }
+}
