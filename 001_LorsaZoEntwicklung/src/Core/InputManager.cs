@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using LorsaZo.Entwicklung.Core;
-using LorsaZo.Entwicklung.Core.ProjectFile;
 
 using System.IO;
 using System.Runtime.Serialization;

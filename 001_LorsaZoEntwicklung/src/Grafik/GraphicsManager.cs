@@ -223,7 +223,7 @@ namespace LorsaZo.Entwicklung.Grafik
                // Saves the current density before it is set to 0, so that leaving eraser mode can
                // restore it.
                StateManager.LastDensity = Voxel.CurrentVoxel.getDensity();  // lastdensity = density vor dem radieren, bei mode-wechsel wieder zurücksetzen in statemanager
-               Voxel.SetDensity(0);
+               Voxel.SetDensity((byte)0);
                StateManager.ChangeState(eModus.eraser); 
             }, mItem));
 
@@ -308,7 +308,7 @@ namespace LorsaZo.Entwicklung.Grafik
                     // LastDensity must be saved before the density is set to 0, or the painting
                     // density would be lost.
                     StateManager.LastDensity = Voxel.CurrentVoxel.getDensity();  // lastdensity = density vor dem radieren, bei mode-wechsel wieder zurücksetzen in statemanager
-                    Voxel.SetDensity(0);
+                    Voxel.SetDensity((byte)0);
 
                     StateManager.PrevMode = eModus.eraser;
                 }

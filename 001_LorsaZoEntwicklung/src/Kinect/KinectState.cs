@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Research.Kinect.NuiLibCSharp;
 using Microsoft.Research.Kinect.Nui;
 using System.Runtime.Serialization;
 using LorsaZo.Entwicklung.Core;

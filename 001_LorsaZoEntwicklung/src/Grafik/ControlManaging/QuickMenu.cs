@@ -235,7 +235,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
                 // The hover texture comes from the pendant of the same type, so an activated
                 // toggle keeps its activated look while hovered.
-                var type = pActiveMenu.SubItems[i].Activated ? ButtonType.QuickMenuActivatedStatic : ButtonType.QuickMenuStatic;
+                var type = pActiveMenu.SubItems[i].Activated ? ButtonType.QuickMenuSelected : ButtonType.QuickMenuStatic;
                 pButtons[i].Texture = ContainerRessources.GetButtons(type)[i];
                 pButtons[i].HoverTexture = ContainerRessources.GetButtons(ContainerRessources.Pendant(type))[i]; // pendant
 

@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using LorsaZo.Entwicklung.Core;
 using LorsaZo.Entwicklung.PolyVox;
-using Microsoft.Research.Kinect.NuiLibCSharp;
 using LorsaZo.Entwicklung.Grafik;
 
 
