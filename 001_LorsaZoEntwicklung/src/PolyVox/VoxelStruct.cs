@@ -42,7 +42,7 @@ namespace LorsaZo.Entwicklung.PolyVox
 
         public VoxelStruct(SerializationInfo info, StreamingContext context)
         {
-            pPosition = (Vector3)info.GetValue("position", typeof(Vector3));
+            pPosition = new Vector3((float)info.GetValue("x", typeof(float)), (float)info.GetValue("y", typeof(float)), (float)info.GetValue("z", typeof(float)));
             pColor = (byte)info.GetValue("material", typeof(byte));
             pDenstity = (byte)info.GetValue("density", typeof(byte));
             pRadius = (int)info.GetValue("radius", typeof(int));
@@ -51,7 +51,9 @@ namespace LorsaZo.Entwicklung.PolyVox
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            info.AddValue("position", pPosition);
+            info.AddValue("x", pPosition.X);
+            info.AddValue("y", pPosition.Y);
+            info.AddValue("z", pPosition.Z);
             info.AddValue("material", pColor);
             info.AddValue("density", pDenstity);
             info.AddValue("radius", pRadius);
