@@ -41,6 +41,8 @@ namespace LorsaZo.Tests
             Environment.SetEnvironmentVariable("LORSAZO_KINECT_FRAMES", frames);
 
             App = new Application();
+            // Ein Update je RunOneFrame: kein Nachholen verpasster Zeitschritte zwischen den Testschritten
+            App.IsFixedTimeStep = false;
             for (int i = 0; i < 400 && !(App.InputManager != null && App.KinectManager.IsTracking); i++)
                 App.RunOneFrame();
         }

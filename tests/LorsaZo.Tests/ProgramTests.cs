@@ -4,6 +4,7 @@ using LorsaZo.Entwicklung.Grafik.ControlManaging;
 using LorsaZo.Entwicklung.Kinect;
 using LorsaZo.Entwicklung.PolyVox;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 namespace LorsaZo.Tests
@@ -37,6 +38,11 @@ namespace LorsaZo.Tests
             Assert.Equal(Color.LightGray, ProgramFixture.At(frame, 300, 700));
             Assert.NotEqual(Color.LightGray, ProgramFixture.At(frame, 512, 384)); // Cursor
             Assert.NotEqual(Color.LightGray, ProgramFixture.At(frame, 25, 25)); // Modus-Symbol
+            // Kinect-Symbol: "verbunden" (x 50, y 0 im Symbolblatt), da der Ersatz Bilder liefert
+            Texture2D icons = ContentManager.loadContent<Texture2D>("textures/pic_info");
+            Color[] connected = new Color[1];
+            icons.GetData(0, new Rectangle(75, 25, 1, 1), connected, 0, 1);
+            Assert.Equal(connected[0], ProgramFixture.At(frame, 25, 75));
         }
 
         [Fact]
@@ -206,7 +212,7 @@ namespace LorsaZo.Tests
 
             // Das Lademenü liest die Projekte beim Start: ein neu gebautes zeigt das gespeicherte zuerst
             StateManager.ChangeState(eModus.loadmenu);
-            ContainerManager menus = new ContainerManager(p.App.GraphicsDevice, p.App.Window, new Microsoft.Xna.Framework.Graphics.SpriteBatch(p.App.GraphicsDevice));
+            ContainerManager menus = new ContainerManager(p.App.GraphicsDevice, p.App.Window, new SpriteBatch(p.App.GraphicsDevice));
             menus.ProjectMenu.ChooseToLoad();
             Assert.Equal(eModus.moving, StateManager.CurrMode);
             Assert.True(ProgramFixture.IsRed(ProgramFixture.AtWorld(p.Capture(), -15, 0)));
