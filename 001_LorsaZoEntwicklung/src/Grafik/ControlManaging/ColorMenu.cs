@@ -143,9 +143,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
             if (pRowPos < 0) {
                 pRowPos = pRows - 1;
             }
-            // (row+1)*(col+1) is used as the bound against the element count when a move is
-            // rejected.
-            int tmp = (pRowPos + 1) * (pColPos + 1);
+            // The cell's number in row order is used as the bound against the element count when a
+            // move is rejected.
+            int tmp = pRowPos * pColumns + pColPos + 1;
 
             if (tmp > pElements) {
                 pRowPos--;
@@ -167,7 +167,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
             if (pRowPos >= pRows) {
                 pRowPos = 0;
             }
-            int tmp = (pRowPos + 1) * (pColPos + 1);
+            int tmp = pRowPos * pColumns + pColPos + 1;
 
             if (tmp > pElements) {
                 pRowPos = 0;
@@ -187,7 +187,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
             if (pColPos < 0) {
                 pColPos = pColumns - 1;
             }
-            int tmp = (pRowPos + 1) * (pColPos + 1);
+            int tmp = pRowPos * pColumns + pColPos + 1;
 
             if (tmp > pElements) {
                 pColPos--;
@@ -207,7 +207,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
             if (pColPos >= pColumns) {
                 pColPos = 0;
             }
-            int tmp = (pRowPos + 1) * (pColPos + 1);
+            int tmp = pRowPos * pColumns + pColPos + 1;
 
             if (tmp > pElements) {
                 pColPos = 0;

@@ -145,7 +145,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 // Wenn zuir obersten Zeile gewünscht, zu untersten Zeile springen
                 pRowPos = pRows - 1;
             }
-            int test = (pRowPos + 1) * (pColPos + 1);   /* x*y =#Btn */
+            int test = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
             if (test > pElements)
             {
                 // eine 'Reihe' höher wenn nicht vorhanden
@@ -171,7 +171,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 pRowPos = 0;
             }
 
-            int test = (pRowPos + 1) * (pColPos + 1);   /* x*y =#Btn */
+            int test = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
             if (test > pElements)
             {
                 // für den Fall, dass eine zu große Reihe erreicht/gewünscht wird
@@ -199,7 +199,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 pColPos = pColumns - 1;
             }
 
-            int test = (pRowPos + 1) * (pColPos + 1);   /* x*y =#Btn */
+            int test = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
             if (test > pElements)
             {
                 pColPos--;
@@ -225,7 +225,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 pColPos = 0;
             }
 
-            int test = (pRowPos + 1) * (pColPos + 1); /* x*y =#Btn */
+            int test = pRowPos * pColumns + pColPos + 1; /* Nummer des Buttons */
             if (test > pElements)
             {
                 pColPos = 0;
