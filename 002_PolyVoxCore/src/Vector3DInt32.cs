@@ -35,21 +35,6 @@ public class Vector3DInt32 : IDisposable {
   public Vector3DInt32(int x, int y, int z) : this(PolyVoxCorePINVOKE.new_Vector3DInt32(x, y, z), true) {
   }
 
-  public int getX() {
-    int ret = PolyVoxCorePINVOKE.Vector3DInt32_getX(swigCPtr);
-    return ret;
-  }
-
-  public int getY() {
-    int ret = PolyVoxCorePINVOKE.Vector3DInt32_getY(swigCPtr);
-    return ret;
-  }
-
-  public int getZ() {
-    int ret = PolyVoxCorePINVOKE.Vector3DInt32_getZ(swigCPtr);
-    return ret;
-  }
-
 }
 
 }

@@ -136,7 +136,7 @@ namespace LorsaZo.Tests
             // "Programm beenden", Hand hoch führt es aus
             List<(string, int)> parts = new List<(string, int)>
             {
-                (ProgramFixture.Neutral, 120), (LeftHandUp, 15), (ProgramFixture.Neutral, 15), (LeftArmOut, 15), (ProgramFixture.Neutral, 15)
+                (ProgramFixture.Neutral, 240), (LeftHandUp, 15), (ProgramFixture.Neutral, 15), (LeftArmOut, 15), (ProgramFixture.Neutral, 15)
             };
             for (int i = 0; i < 5; i++)
             {
