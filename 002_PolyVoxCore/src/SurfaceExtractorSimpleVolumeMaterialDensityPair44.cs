@@ -10,6 +10,9 @@ namespace PolyVoxCore {
 public class SurfaceExtractorSimpleVolumeMaterialDensityPair44 : IDisposable {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
+  // The native extractor uses the volume and the mesh until it is deleted, so both stay referenced.
+  private SimpleVolumeMaterialDensityPair44 volDataReference;
+  private SurfaceMeshPositionMaterialNormal resultReference;
 
   internal SurfaceExtractorSimpleVolumeMaterialDensityPair44(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
@@ -42,6 +45,8 @@ public class SurfaceExtractorSimpleVolumeMaterialDensityPair44 : IDisposable {
   public SurfaceExtractorSimpleVolumeMaterialDensityPair44(SimpleVolumeMaterialDensityPair44 volData, Region region, SurfaceMeshPositionMaterialNormal result) : this(PolyVoxCorePINVOKE.new_SurfaceExtractorSimpleVolumeMaterialDensityPair44(SimpleVolumeMaterialDensityPair44.getCPtr(volData), Region.getCPtr(region), SurfaceMeshPositionMaterialNormal.getCPtr(result)), true) {
     // Errors raised during the native call are queued and rethrown here as managed exceptions.
     if (PolyVoxCorePINVOKE.SWIGPendingException.Pending) throw PolyVoxCorePINVOKE.SWIGPendingException.Retrieve();
+    volDataReference = volData;
+    resultReference = result;
   }
 
   public void execute() {

@@ -9,6 +9,9 @@ namespace PolyVoxCore {
 public class SurfaceExtractorSimpleVolumeMaterialDensityPair62 : IDisposable {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
+  // The native extractor uses the volume and the mesh until it is deleted, so both stay referenced.
+  private SimpleVolumeMaterialDensityPair62 volDataReference;
+  private SurfaceMeshPositionMaterialNormal resultReference;
 
   internal SurfaceExtractorSimpleVolumeMaterialDensityPair62(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
@@ -37,11 +40,13 @@ public class SurfaceExtractorSimpleVolumeMaterialDensityPair62 : IDisposable {
   }
 
   /// <summary>
-  /// Only native pointers are passed. This wrapper keeps no managed reference to volData, region or
-  /// result, and a null argument reaches native code as a zero pointer.
+  /// Native pointers are passed, and the wrapper keeps volData and result alive while it lives; a
+  /// null argument reaches native code as a zero pointer.
   /// </summary>
   public SurfaceExtractorSimpleVolumeMaterialDensityPair62(SimpleVolumeMaterialDensityPair62 volData, Region region, SurfaceMeshPositionMaterialNormal result) : this(PolyVoxCorePINVOKE.new_SurfaceExtractorSimpleVolumeMaterialDensityPair62(SimpleVolumeMaterialDensityPair62.getCPtr(volData), Region.getCPtr(region), SurfaceMeshPositionMaterialNormal.getCPtr(result)), true) {
     if (PolyVoxCorePINVOKE.SWIGPendingException.Pending) throw PolyVoxCorePINVOKE.SWIGPendingException.Retrieve();
+    volDataReference = volData;
+    resultReference = result;
   }
 
   /// <summary>

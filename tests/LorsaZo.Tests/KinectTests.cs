@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using LorsaZo.Entwicklung.Core;
@@ -127,6 +128,41 @@ namespace LorsaZo.Tests
                 Environment.SetEnvironmentVariable("LORSAZO_KINECT_FRAMES", old);
                 File.Delete(file);
             }
+
+            // Eine Hand, die nie sicher erkannt wird: keine Verfolgung, Update bleibt ruhig
+            file = Frames((RightHandDown.Replace("HandLeft=-0.25,-0.2,2 ", ""), 1));
+            Environment.SetEnvironmentVariable("LORSAZO_KINECT_FRAMES", file);
+            kinect = new KinectManager(null);
+            try
+            {
+                kinect.InitKinect();
+                Thread.Sleep(300);
+                Assert.False(kinect.IsTracking);
+                kinect.Update(new GameTime());
+            }
+            finally
+            {
+                kinect.Uninit();
+                Environment.SetEnvironmentVariable("LORSAZO_KINECT_FRAMES", old);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void KinectStateCopiesAndStoresAllEighteenGestures()
+        {
+            KinectState state = new KinectState();
+            state.SwipeLowerLeft = true;
+            state.SwipeLowerRight = true;
+            Assert.True(new KinectState(state).SwipeLowerRight);
+
+            SerializationInfo info = new SerializationInfo(typeof(KinectState), new FormatterConverter());
+            state.GetObjectData(info, new StreamingContext());
+            Assert.True(new KinectState(info, new StreamingContext()).SwipeLowerLeft);
+
+            bool[] flags = new bool[18];
+            flags[(int)Gestures.SwipeLowerRight] = true;
+            Assert.True(new KinectState(flags, Vector3.Zero, Vector3.Zero).SwipeLowerRight);
         }
 
         [Fact]

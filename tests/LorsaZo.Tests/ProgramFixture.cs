@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using LorsaZo.Entwicklung.Core;
+using LorsaZo.Entwicklung.Grafik.ControlManaging;
 using LorsaZo.Entwicklung.Kinect;
 using LorsaZo.Entwicklung.Kinect.GestureEvents;
 using LorsaZo.Entwicklung.PolyVox;
@@ -98,6 +99,18 @@ namespace LorsaZo.Tests
         public static bool IsRed(Color c)
         {
             return c.R > 60 && c.R > 2 * c.G && c.R > 2 * c.B;
+        }
+
+        /// <summary>Ein neuer Menübehälter über dem Fenster, wie GraphicsManager ihn anlegt (liest die Projekte neu).</summary>
+        public ContainerManager NewMenus()
+        {
+            return new ContainerManager(App.GraphicsDevice, App.Window, new SpriteBatch(App.GraphicsDevice));
+        }
+
+        /// <summary>Ein Update der Menüs mit der angegebenen vergangenen Zeit.</summary>
+        public static void Tick(ContainerManager menus, int milliseconds)
+        {
+            menus.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(milliseconds)));
         }
 
         /// <summary>Bewegt die Maus im Fenster und lässt ein Bild laufen.</summary>

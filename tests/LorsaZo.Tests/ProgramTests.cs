@@ -163,6 +163,12 @@ namespace LorsaZo.Tests
 
             p.Frame();
             Assert.Equal(eModus.cameraModeOrbital, StateManager.CurrMode);
+
+            // Ein Schnellmenü ohne Einträge lässt sich zeigen
+            StateManager.ChangeState(eModus.painting);
+            QuickMenu empty = p.NewMenus().QuickMenu;
+            empty.Visible = true;
+            Assert.Equal(-1, empty.SelectedIndex);
         }
 
         [Fact]
@@ -196,8 +202,13 @@ namespace LorsaZo.Tests
         [Fact]
         public void SavedDrawingComesBackWhenLoaded()
         {
-            p.Reset(eModus.moving);
+            // Ein Linienzug (die zweite Linie beginnt am Ende der ersten), dann eine Kugel
+            p.Reset(eModus.painting);
             Voxel.SetColor(Color.Red);
+            p.MouseTo(512 + 20, 384);
+            p.MouseTo(512 + 20, 384 - 10);
+            p.Press(Gestures.LeftHandUp);
+            Assert.Equal(eModus.moving, StateManager.CurrMode);
             Application.PolyvoxManager.SetSphereAt(new Vector3(-15, 0, 0), 4);
 
             // Hauptmenü > Projekt > Speichern, dann NEW wählen
@@ -215,11 +226,29 @@ namespace LorsaZo.Tests
             ContainerManager menus = new ContainerManager(p.App.GraphicsDevice, p.App.Window, new SpriteBatch(p.App.GraphicsDevice));
             menus.ProjectMenu.ChooseToLoad();
             Assert.Equal(eModus.moving, StateManager.CurrMode);
-            Assert.True(ProgramFixture.IsRed(ProgramFixture.AtWorld(p.Capture(), -15, 0)));
+            Color[] frame = p.Capture();
+            Assert.True(ProgramFixture.IsRed(ProgramFixture.AtWorld(frame, -15, 0)));
+            Assert.True(ProgramFixture.IsRed(ProgramFixture.AtWorld(frame, 10, 0)));
+            Assert.True(ProgramFixture.IsRed(ProgramFixture.AtWorld(frame, 20, 5)));
 
             // Ein Name, den es nicht gibt, lässt die Zeichnung, wie sie ist
             SaveLoad.LoadGameFile("fehlt");
             Assert.True(ProgramFixture.IsRed(ProgramFixture.AtWorld(p.Capture(), -15, 0)));
+
+            // Neun Projekte: NEW ist das zehnte Feld (Zeile 4, Spalte 1 bei 8 Zeilen), erreicht
+            // über die leeren Zeilen 5 bis 7; das neue Projekt überschreibt kein altes
+            string folder = Path.Combine(p.Root, "SavedGames", "LorsaZo");
+            for (int i = 1; i <= 8; i++)
+                File.WriteAllText(Path.Combine(folder, "X" + i + ".sav"), "");
+            StateManager.ChangeState(eModus.savemenu);
+            ProjectMenu projects = p.NewMenus().ProjectMenu;
+            projects.Up();
+            projects.Right();
+            projects.ChooseToSave();
+            Assert.Equal(10, Directory.GetFiles(folder, "*.sav").Length);
+            foreach (string file in Directory.GetFiles(folder))
+                File.Delete(file);
+            Assert.NotNull(new Button("Projekt", ButtonType.PBubbleMenuStatic, 0).HoverTexture);
         }
     }
 }

@@ -476,6 +476,8 @@ namespace LorsaZo.Entwicklung.Core
         public void StopPlaying()
         {
             LorsaZo.Entwicklung.Core.StatusInfo.SetKinectDataStatus();
+            if (pPlaying)
+                pStream.Close();
             pPlaying = false;
         }
         public void StartPlaying(string _recordName)

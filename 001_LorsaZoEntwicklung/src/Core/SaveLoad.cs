@@ -38,7 +38,8 @@ namespace LorsaZo.Entwicklung.Core
 	        }
             StorageDevice device = StorageDevice.EndShowSelector(result);
             
-            if (!Working)
+            // ohne Gerät (Auswahl abgebrochen) wird nicht gespeichert
+            if (device != null && !Working)
             {
                 Working = true;
                 DoSaveGame(device, filename, p, r);
@@ -64,7 +65,8 @@ namespace LorsaZo.Entwicklung.Core
 	        }
             StorageDevice device = StorageDevice.EndShowSelector(result);
             
-            if (!Working)
+            // ohne Gerät (Auswahl abgebrochen) wird nicht geladen
+            if (device != null && !Working)
             {
                 Working = true;
                 DoLoadGame(device, filename);
@@ -154,9 +156,15 @@ namespace LorsaZo.Entwicklung.Core
 
             Stream stream = container.OpenFile(filename, FileMode.Open);
 
-            Application.PolyvoxManager.LoadVolume(stream);
-            stream.Close();
-            container.Dispose();           
+            try
+            {
+                Application.PolyvoxManager.LoadVolume(stream);
+            }
+            finally
+            {
+                stream.Close();
+                container.Dispose();
+            }
         }
        
         // Methode zum enumerisieren des Speichers

@@ -345,8 +345,8 @@ namespace LorsaZo.Entwicklung.Grafik
         /// <param name="batch">spritebatch used to draw</param>
         public void DrawSpriteBatch(GameTime gameTime, SpriteBatch batch)
         {
-            // Tinted black, so the logo's colours are replaced and it draws as a dark silhouette.
-            batch.Draw(pLogo, pLogoBounds, Color.Black);
+            // Untinted, so the logo keeps its own colours.
+            batch.Draw(pLogo, pLogoBounds, Color.White);
             
             // Status-Info
             StatusInfo.DrawStatus(batch);

@@ -32,13 +32,13 @@ namespace LorsaZo.Entwicklung.Grafik
                     pMerged = MathHelper.Lerp(pOrig, pDest, Percent);
                     break;
                 case TransitionInterpolation.Quadratic:
-                    pMerged = pOrig < pDest ? (Percent * Percent) : 1 - (Percent * Percent);
+                    pMerged = MathHelper.Lerp(pOrig, pDest, Percent * Percent);
                     break;
                 case TransitionInterpolation.Cubic:
                     pMerged = MathHelper.SmoothStep(pOrig, pDest, Percent);
                     break;
                 case TransitionInterpolation.SquareRoot:
-                    pMerged = pOrig < pDest ? (float)Math.Sqrt(Percent) : 1 - (float)Math.Sqrt(Percent);
+                    pMerged = MathHelper.Lerp(pOrig, pDest, (float)Math.Sqrt(Percent));
                     break;
             }
         }

@@ -114,9 +114,14 @@ namespace LorsaZo.Entwicklung.Kinect
                 GetJoint(sd.Joints[JointID.HandRight]);
                 GetJoint(sd.Joints[JointID.HipLeft]);
                 GetJoint(sd.Joints[JointID.HipRight]);
-                // Once set it is never cleared, so losing the user keeps serving the last stored
-                // joints.
-                pIsTracking = true;
+                // Tracking starts once every joint that Update reads has been stored confidently.
+                pIsTracking = new[] { JointID.ShoulderLeft, JointID.ElbowLeft, JointID.HandLeft,
+                    JointID.ShoulderRight, JointID.ElbowRight, JointID.HandRight }.All(pJoints.ContainsKey);
+            }
+            // Losing the user ends tracking until a skeleton is tracked again.
+            else
+            {
+                pIsTracking = false;
             }
         }
 
@@ -145,8 +150,7 @@ namespace LorsaZo.Entwicklung.Kinect
             {
                 if (pIsTracking)
                 {
-                    // Assumes both hands were stored at least once; a hand that was never
-                    // confident enough would throw KeyNotFoundException.
+                    // Tracking implies both hands were stored at least once.
                     pKinectState.LeftHand = pJoints[JointID.HandLeft];
                     pKinectState.RightHand = pJoints[JointID.HandRight];
                     

@@ -11,8 +11,8 @@ using LorsaZo.Entwicklung.Grafik;
 namespace LorsaZo.Entwicklung.Kinect
 {
     /// <summary>
-    /// Stored by name: hand positions under LHP and RHP, and the 16 gesture flags under GES0 to
-    /// GES15 by Gestures index.
+    /// Stored by name: hand positions under LHP and RHP, and the 18 gesture flags under GES0 to
+    /// GES17 by Gestures index.
     /// </summary>
     [Serializable]
     public class KinectState : ISerializable
@@ -175,9 +175,9 @@ namespace LorsaZo.Entwicklung.Kinect
             this.pLeftHandPos = _state.LeftHand;
             this.pRightHandPos = _state.RightHand;
 
-            // Copies exactly indices 0 to 15. SetGesture throws for any index that is not a
-            // Gestures value, so these 16 indices must match the 16 gesture flags.
-            for (int i = 0; i < 16; i++)
+            // Copies indices 0 to 17, every Gestures value before None. SetGesture throws for any
+            // other index.
+            for (int i = 0; i < (int)Gestures.None; i++)
                 SetGesture(i, _state.GetGesture(i));
             
         }
@@ -186,7 +186,7 @@ namespace LorsaZo.Entwicklung.Kinect
         {
             pLeftHandPos = (Vector3)info.GetValue("LHP", typeof(Vector3));
             pRightHandPos = (Vector3)info.GetValue("RHP", typeof(Vector3));
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < (int)Gestures.None; i++)
                 SetGesture(i, (Boolean) info.GetValue("GES" + i, typeof(Boolean)));
         }
 
@@ -195,9 +195,9 @@ namespace LorsaZo.Entwicklung.Kinect
             pLeftHandPos = _LeftHand;
             pRightHandPos = _RightHand;
 
-            // A null array leaves all flags false. A non-null array must hold at least 16 entries.
+            // A null array leaves all flags false. A non-null array must hold at least 18 entries.
             if (_Gestures != null)
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < (int)Gestures.None; i++)
                     this.SetGesture(i, _Gestures[i]);
         }
 
@@ -207,7 +207,7 @@ namespace LorsaZo.Entwicklung.Kinect
         {
             info.AddValue("LHP", pLeftHandPos);
             info.AddValue("RHP", pRightHandPos);
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < (int)Gestures.None; i++)
                 info.AddValue("GES" + i, this.GetGesture(i));
         }
 

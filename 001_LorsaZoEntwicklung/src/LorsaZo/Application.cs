@@ -312,12 +312,13 @@ namespace LorsaZo
                     // Time stamp without zero padding, e.g. 2_5_3_9_7_1 for the date parts in
                     // order. Two screenshots in the same second therefore get the same name.
                     string t = "" + System.DateTime.Now.Year + "_" + System.DateTime.Now.Month + "_" + System.DateTime.Now.Day + "_" + System.DateTime.Now.Hour + "_" + System.DateTime.Now.Minute + "_" + System.DateTime.Now.Second;
-                    // OpenOrCreate reuses an existing file of the same name and writes over its
-                    // start. The path is relative to the working directory.
-                    FileStream s = new FileStream("../../../../LorsaZoContent/screenshots/Screen" + t + ".png", FileMode.OpenOrCreate);
-                    render.SaveAsPng(s, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height);
-                    s.Flush();
-                    s.Close();
+                    // Create replaces an existing file of the same name; the stream is closed even
+                    // if writing fails. The path is relative to the working directory.
+                    using (FileStream s = new FileStream("../../../../LorsaZoContent/screenshots/Screen" + t + ".png", FileMode.Create))
+                    {
+                        render.SaveAsPng(s, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height);
+                        s.Flush();
+                    }
                     this.takeScreen = false;
                 }
                 #endregion

@@ -19,7 +19,7 @@ namespace LorsaZo.Entwicklung.PolyVox
 
         public bool Equals(VoxelStruct x, VoxelStruct y)
         {
-            return x.Position.Equals(y.Position);
+            return x.Position.Equals(y.Position) && x.Action == y.Action;
         }
         public int GetHashCode(VoxelStruct x)
         {
@@ -27,20 +27,33 @@ namespace LorsaZo.Entwicklung.PolyVox
         }
     }
 
+    // Projektdateien enthalten nur die Typen der Aufzeichnung
+    class PolyVoxRecordBinder : System.Runtime.Serialization.SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            foreach (Type t in new[] { typeof(PolyVoxRecord), typeof(VoxelStruct), typeof(VoxelAction) })
+                if (t.FullName == typeName)
+                    return t;
+            throw new System.Runtime.Serialization.SerializationException("Unerlaubter Typ: " + typeName);
+        }
+    }
+
+    // Die Aufzeichnung hält die Änderungen in ihrer Reihenfolge, Linien und Quader als Paare
     [Serializable()]
     public class PolyVoxRecord : System.Runtime.Serialization.ISerializable
     {
-        private HashSet<VoxelStruct> pVoxelStruct;
+        private List<VoxelStruct> pVoxelStruct;
         
         public PolyVoxRecord()
         {
-            pVoxelStruct = new HashSet<VoxelStruct>(new VoxelStructComparer());
+            pVoxelStruct = new List<VoxelStruct>();
         }
         
         // der Konstruktor ist für den Deserialisierungsvorgang notwendig
         public PolyVoxRecord(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
         {
-            pVoxelStruct = new HashSet<VoxelStruct>(new VoxelStructComparer());
+            pVoxelStruct = new List<VoxelStruct>();
 
             int count = (int)info.GetValue("count", typeof(int));
 
@@ -111,7 +124,9 @@ namespace LorsaZo.Entwicklung.PolyVox
         {
             VoxelStruct toAdd = new VoxelStruct(pos, voxel, action);
 
-            pVoxelStruct.Remove(toAdd);
+            // ein einzelnes Voxel ersetzt nur dasselbe Voxel direkt davor (stehender Cursor)
+            if (action == VoxelAction.set && pVoxelStruct.Count > 0 && new VoxelStructComparer().Equals(pVoxelStruct[pVoxelStruct.Count - 1], toAdd))
+                pVoxelStruct.RemoveAt(pVoxelStruct.Count - 1);
             pVoxelStruct.Add(toAdd);
         }        
         public void setVoxel(Vector3 pos, MaterialDensityPair62 voxel, int radius, VoxelAction action)
@@ -239,8 +254,14 @@ namespace LorsaZo.Entwicklung.PolyVox
         // Linie zwischen zwei Eckpunkte zeichnen
         public void DrawLine(Vector3 from, Vector3 to)
         {
-            pRecord.setVoxel(from, Voxel.CurrentVoxel, VoxelAction.line);
-            pRecord.setVoxel(to, Voxel.CurrentVoxel, VoxelAction.line);
+            // eine Linie ohne Länge ist ein einzelnes Voxel
+            if (from == to)
+                pRecord.setVoxel(to, Voxel.CurrentVoxel, VoxelAction.set);
+            else
+            {
+                pRecord.setVoxel(from, Voxel.CurrentVoxel, VoxelAction.line);
+                pRecord.setVoxel(to, Voxel.CurrentVoxel, VoxelAction.line);
+            }
             
             pVolume.DrawLine(from, to, Voxel.CurrentVoxel);
         }
@@ -274,7 +295,7 @@ namespace LorsaZo.Entwicklung.PolyVox
         {
             BinaryFormatter bf = new BinaryFormatter();
 
-            Stream stream = File.Open("../../../../LorsaZoContent/projects/" + name + ".ppf", FileMode.OpenOrCreate);
+            Stream stream = File.Open("../../../../LorsaZoContent/projects/" + name + ".ppf", FileMode.Create);
             bf.Serialize(stream, pRecord);
             stream.Close();
         }
@@ -283,6 +304,7 @@ namespace LorsaZo.Entwicklung.PolyVox
         public void LoadVolume(Stream stream)
         {
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new PolyVoxRecordBinder();
 
             try
             {
@@ -292,7 +314,10 @@ namespace LorsaZo.Entwicklung.PolyVox
             {
                 throw new Core.ObvorioException("Error", ex);
             }
-            stream.Close();
+            finally
+            {
+                stream.Close();
+            }
         }
     }
 }

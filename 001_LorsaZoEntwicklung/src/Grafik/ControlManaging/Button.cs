@@ -131,8 +131,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
                 // Icon bounds are relative to the button. The icon is skipped when it lies wholly
                 // outside the button.
-                if (pIconBounds.Left >= pBounds.Right || pIconBounds.Right < 0 ||
-                    pIconBounds.Top >= pBounds.Bottom || pIconBounds.Bottom < 0)
+                if (pIconBounds.Left >= pBounds.Width || pIconBounds.Right < 0 ||
+                    pIconBounds.Top >= pBounds.Height || pIconBounds.Bottom < 0)
                     return;
 
                 Rectangle IconBounds = new Rectangle(

@@ -143,12 +143,13 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
             if (pRowPos < 0) {
                 pRowPos = pRows - 1;
             }
-            // The cell's number in row order is used as the bound against the element count when a
-            // move is rejected.
+            // The cell's number in row order is used as the bound against the element count; the
+            // cursor goes up past every empty cell.
             int tmp = pRowPos * pColumns + pColPos + 1;
 
-            if (tmp > pElements) {
+            while (tmp > pElements) {
                 pRowPos--;
+                tmp -= pColumns;
             }
             // The hover effect is toggled on the old and the new cell only when the position
             // actually changed.
@@ -189,8 +190,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
             }
             int tmp = pRowPos * pColumns + pColPos + 1;
 
-            if (tmp > pElements) {
+            while (tmp > pElements) {
                 pColPos--;
+                tmp--;
             }
             if (t != pColPos) {
                 pButtons[pRowPos, t].ChangeHoverEffect();

@@ -240,9 +240,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
         public void PerformMouseUp()
         {
-            // A release without a matching press throws.
+            // A release whose press found no control (or had no press) is ignored, like that press.
             if (!pMouseDown)
-                throw new InvalidOperationException("Die Maus kann nur losgelassen werden, wenn sie bereits heruntergedrückt wurde.");
+                return;
 
             pMouseDown = false;
             // The release goes to the control that took the press, even if the cursor has moved
@@ -254,9 +254,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         {
             // Movement is subtracted, so body motion moves the cursor in the opposite direction,
             // like a mirror image.
-            pMousePrecise = Vector2.Add(pMousePrecise, -DistanceChange);
-            // The position is kept in the 320 by 240 input space and scaled only for the pixel
-            // position, so small moves add up without rounding loss.
+            pMousePrecise = Vector2.Clamp(Vector2.Add(pMousePrecise, -DistanceChange), Vector2.Zero, new Vector2(320, 240));
+            // The position is kept in the 320 by 240 input space, held at its edges, and scaled
+            // only for the pixel position, so small moves add up without rounding loss.
             pMousePosition = Core.Convert.Vector2ToPoint(Vector2.Multiply(pMousePrecise, pScale));
             
             // While pressed, moves are captured by the pressed control, and no enter or leave is
@@ -295,9 +295,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
         public void PerformMouseMoveTo(Vector2 Location)
         {
-            // Unlike relative moves, this target is taken as window pixels and neither scaled nor
-            // negated.
-            pMousePrecise = Location;
+            // Unlike relative moves, this target is taken as window pixels and not negated; it is
+            // kept in the input space, so later relative moves go on from it.
+            pMousePrecise = Vector2.Divide(Location, pScale);
             pMousePosition = Core.Convert.Vector2ToPoint(Location);
 
             if (pMouseDown)

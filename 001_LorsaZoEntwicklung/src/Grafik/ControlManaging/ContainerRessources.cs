@@ -208,8 +208,11 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                     return ButtonType.BubbleMenuHover;
                 case ButtonType.BubbleMenuHover:
                     return ButtonType.BubbleMenuStatic;
+                case ButtonType.PBubbleMenuStatic:
+                    return ButtonType.PBubbleMenuHover;
+                case ButtonType.PBubbleMenuHover:
+                    return ButtonType.PBubbleMenuStatic;
 
-                // Project bubble types are not listed and throw here.
                 default:
                     throw new System.ArgumentException();
             }

@@ -107,8 +107,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             {
                 // Like Enabled, the toggle happens in OnVisibleChanging. In menu modes a hide is
                 // deferred until the fade ends, so Visible can still read true for up to 300 ms
-                // after it is set to false.
-                if (pVisible != value) { this.OnVisibleChanging(EventArgs.Empty); }
+                // after it is set to false; the value is compared with the state that running
+                // hide fade leads to, so a repeated hide keeps it and a show reverses it.
+                if ((pVisible && !(pFadeVisible.Working && pFadeVisible.Reverted)) != value) { this.OnVisibleChanging(EventArgs.Empty); }
             }
         }
 
@@ -447,8 +448,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             {
                 Rectangle parentVisible = (Rectangle)pParent.VisibleScreenBounds;
                 // A child entirely outside the parent's visible area keeps its relative bounds but
-                // gets no visible bounds, so it is not drawn and its fade does not advance; this
-                // return also skips UpdateTextureBounds, which leaves the texture bounds stale.
+                // gets no visible bounds, so its fade does not advance; UpdateTextureBounds then
+                // clears the texture bounds, so nothing is drawn.
                 if (
                     relative.Left > parentVisible.Right ||
                     relative.Right <= parentVisible.Left ||
@@ -456,6 +457,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                     relative.Bottom <= parentVisible.Top
                     ) //not visible at all
                 {
+                    UpdateTextureBounds();
                     return;
                 }
                 Rectangle rel = new Rectangle();
@@ -751,10 +753,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         protected virtual void OnSizeChanged(EventArgs e)
         {
             Refresh();
-            // For an AutoSize control with a texture, the bounds are reset to the texture's
-            // rectangle, which also moves the location back to 0,0 in pBounds while pLocation
-            // keeps its value.
-            if (pLayout == Layout.AutoSize && pTexture != null) { pBounds = pTexture.Bounds; }
+            // For an AutoSize control with a texture, the bounds take the texture's size at the
+            // control's location.
+            if (pLayout == Layout.AutoSize && pTexture != null) { pBounds = new Rectangle(pLocation, new Point(pTexture.Width, pTexture.Height)); }
             if (SizeChanged != null) SizeChanged(this, e);
         }
 

@@ -73,8 +73,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             {
                 if (Comp.Parent != null)
                 {
-                    Comp.Parent.Controls.Remove(Comp);
                     Comp.Parent.Refresh();
+                    Comp.Parent.Controls.Remove(Comp);
                 }
 
                 Comp.setParent(pOwner);

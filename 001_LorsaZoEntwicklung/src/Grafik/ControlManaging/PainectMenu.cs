@@ -280,8 +280,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         {
             hideLayer();
 
-            // Assumes a valid selection here; with SelectedIndex at -1 this index throws.
-            pSndLayer[pActiveMenu.SelectedIndex].DeactivateHoverEffect();
+            // Assumes a valid selection here; with SelectedIndex at -1 this index throws. The root
+            // selects on the primary buttons, a sub menu on the secondary ones.
+            (pActiveMenu.Root ? pPrimLayer : pSndLayer)[pActiveMenu.SelectedIndex].DeactivateHoverEffect();
             pActiveMenu.SelectedIndex = -1;
             pActiveMenu.CollapsedIndex = -1;
 

@@ -146,10 +146,11 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 pRowPos = pRows - 1;
             }
             int test = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
-            if (test > pElements)
+            while (test > pElements)
             {
-                // eine 'Reihe' höher wenn nicht vorhanden
+                // eine 'Reihe' höher, solange nicht vorhanden
                 pRowPos--;
+                test -= pColumns;
             }
 
             if (lastpos != pRowPos)
@@ -200,9 +201,10 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             }
 
             int test = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
-            if (test > pElements)
+            while (test > pElements)
             {
                 pColPos--;
+                test--;
             }
             
             if (lastpos != pColPos)
@@ -265,7 +267,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             // im Falle, dass das Projekt neu angelegt werden soll, wird ein neues Projekt gesetzt
             if (pButtons[pRowPos, pColPos].Name == "NEW")
             {
-                SaveLoad.SaveGameFile(("P" + pElements.ToString()).PadRight(3, '0'), Application.CurrentProjekt, Application.PolyvoxManager.VolumeRecord);
+                SaveLoad.SaveGameFile("P" + pElements.ToString().PadLeft(2, '0'), Application.CurrentProjekt, Application.PolyvoxManager.VolumeRecord);
             }
             else
             {

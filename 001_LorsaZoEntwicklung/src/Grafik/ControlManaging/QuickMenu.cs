@@ -493,10 +493,10 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
             if (pVisible)
             {
-                // Showing the menu always goes back to the root with its first item selected,
-                // whatever layer was open before.
+                // Showing the menu always goes back to the root with its first item selected (none
+                // while it has no items), whatever layer was open before.
                 pActiveMenu             = this;
-                pActiveMenu.SelectedIndex = 0;
+                pActiveMenu.SelectedIndex = pSubItems.Count > 0 ? 0 : -1;
 
                 showLayer();
             }
