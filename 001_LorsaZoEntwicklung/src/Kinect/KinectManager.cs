@@ -118,9 +118,9 @@ namespace LorsaZo.Entwicklung.Kinect
                 pIsTracking = new[] { JointID.ShoulderLeft, JointID.ElbowLeft, JointID.HandLeft,
                     JointID.ShoulderRight, JointID.ElbowRight, JointID.HandRight }.All(pJoints.ContainsKey);
             }
-            // Losing the user ends tracking until a skeleton is tracked again.
             else
             {
+                // Losing the user ends tracking until a skeleton is tracked again.
                 pIsTracking = false;
             }
         }

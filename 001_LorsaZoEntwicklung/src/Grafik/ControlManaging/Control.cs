@@ -107,8 +107,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             {
                 // Like Enabled, the toggle happens in OnVisibleChanging. In menu modes a hide is
                 // deferred until the fade ends, so Visible can still read true for up to 300 ms
-                // after it is set to false; the value is compared with the state that running
-                // hide fade leads to, so a repeated hide keeps it and a show reverses it.
+                // after it is set to false. The value is compared with the state a running hide
+                // fade leads to, so hiding again keeps that fade and showing reverses it.
                 if ((pVisible && !(pFadeVisible.Working && pFadeVisible.Reverted)) != value) { this.OnVisibleChanging(EventArgs.Empty); }
             }
         }
