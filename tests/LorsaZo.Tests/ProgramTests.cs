@@ -223,7 +223,7 @@ namespace LorsaZo.Tests
 
             // Das Lademenü liest die Projekte beim Start: ein neu gebautes zeigt das gespeicherte zuerst
             StateManager.ChangeState(eModus.loadmenu);
-            ContainerManager menus = new ContainerManager(p.App.GraphicsDevice, p.App.Window, new SpriteBatch(p.App.GraphicsDevice));
+            ContainerManager menus = p.NewMenus();
             menus.ProjectMenu.ChooseToLoad();
             Assert.Equal(eModus.moving, StateManager.CurrMode);
             Color[] frame = p.Capture();

@@ -23,6 +23,9 @@ namespace LorsaZo.Entwicklung.Kinect
         private Runtime pNui;
 
         private Dictionary<JointID, Vector3> pJoints = new Dictionary<JointID, Vector3>(20);
+        // Die Gelenke, die Update und GestureEventListener lesen
+        private static readonly JointID[] pReadJoints = { JointID.ShoulderLeft, JointID.ElbowLeft, JointID.HandLeft,
+            JointID.ShoulderRight, JointID.ElbowRight, JointID.HandRight };
 
         private RightArmGestures pRightArmEvents;
         private LeftArmGestures pLeftArmEvents;
@@ -115,8 +118,7 @@ namespace LorsaZo.Entwicklung.Kinect
                 GetJoint(sd.Joints[JointID.HipLeft]);
                 GetJoint(sd.Joints[JointID.HipRight]);
                 // Tracking starts once every joint that Update reads has been stored confidently.
-                pIsTracking = new[] { JointID.ShoulderLeft, JointID.ElbowLeft, JointID.HandLeft,
-                    JointID.ShoulderRight, JointID.ElbowRight, JointID.HandRight }.All(pJoints.ContainsKey);
+                pIsTracking = pReadJoints.All(pJoints.ContainsKey);
             }
             else
             {

@@ -44,6 +44,7 @@ namespace LorsaZo.Entwicklung.PolyVox
     public class PolyVoxRecord : System.Runtime.Serialization.ISerializable
     {
         private List<VoxelStruct> pVoxelStruct;
+        private static readonly VoxelStructComparer pComparer = new VoxelStructComparer();
         
         public PolyVoxRecord()
         {
@@ -71,7 +72,6 @@ namespace LorsaZo.Entwicklung.PolyVox
 
                     Application.PolyvoxManager.SetVoxelAt(v.Position);
 
-                    pVoxelStruct.Remove(v);
                     pVoxelStruct.Add(v);
                 }
                 else if (v.Action == VoxelAction.sphere) // Kugel
@@ -81,7 +81,6 @@ namespace LorsaZo.Entwicklung.PolyVox
 
                     Application.PolyvoxManager.SetSphereAt(v.Position, v.Radius);
 
-                    pVoxelStruct.Remove(v);
                     pVoxelStruct.Add(v);
                 }
                 else if (v.Action == VoxelAction.line) // Linie
@@ -95,8 +94,6 @@ namespace LorsaZo.Entwicklung.PolyVox
 
                     Application.PolyvoxManager.DrawLine(v.Position, to.Position);
 
-                    pVoxelStruct.Remove(v);
-                    pVoxelStruct.Remove(to);
                     pVoxelStruct.Add(v);
                     pVoxelStruct.Add(to);
                 }
@@ -111,8 +108,6 @@ namespace LorsaZo.Entwicklung.PolyVox
 
                     Application.PolyvoxManager.SetBlockAt(v.Position, to.Position);
 
-                    pVoxelStruct.Remove(v);
-                    pVoxelStruct.Remove(to);
                     pVoxelStruct.Add(v);
                     pVoxelStruct.Add(to);
                 }
@@ -125,7 +120,7 @@ namespace LorsaZo.Entwicklung.PolyVox
             VoxelStruct toAdd = new VoxelStruct(pos, voxel, action);
 
             // ein einzelnes Voxel ersetzt nur dasselbe Voxel direkt davor (stehender Cursor)
-            if (action == VoxelAction.set && pVoxelStruct.Count > 0 && new VoxelStructComparer().Equals(pVoxelStruct[pVoxelStruct.Count - 1], toAdd))
+            if (action == VoxelAction.set && pVoxelStruct.Count > 0 && pComparer.Equals(pVoxelStruct[pVoxelStruct.Count - 1], toAdd))
                 pVoxelStruct.RemoveAt(pVoxelStruct.Count - 1);
             pVoxelStruct.Add(toAdd);
         }        
@@ -133,7 +128,6 @@ namespace LorsaZo.Entwicklung.PolyVox
         {
             VoxelStruct toAdd = new VoxelStruct(pos, voxel, radius, action);
 
-            pVoxelStruct.Remove(toAdd);
             pVoxelStruct.Add(toAdd);
         }                
 
