@@ -103,7 +103,7 @@ namespace LorsaZo.Entwicklung.Core
             // Status updaten
             StatusInfo.SetModusStatus(eState);
         }
-        public static void ChangeState2(eModus eState)
+        public static void ChangeStateKeepPrevMode(eModus eState)
         {
             pCurrMode = eState;
             // Status updaten
@@ -119,7 +119,7 @@ namespace LorsaZo.Entwicklung.Core
             // Status updaten
             StatusInfo.SetModusStatus(pCurrMode);
         }
-        public static void ReturnToPrevState2()
+        public static void ReturnToPrevStateKeepPrevMode()
         {
             pCurrMode = pPrevMode;
 

@@ -10,12 +10,12 @@ namespace LorsaZo.Entwicklung.Core
         private static Microsoft.Xna.Framework.Graphics.Texture2D pics;
         
         // Zieldimension, auf fhd feste Größe
-        private static Microsoft.Xna.Framework.Rectangle pDestRect1 = new Microsoft.Xna.Framework.Rectangle(0, 0, 50, 50);
-        private static Microsoft.Xna.Framework.Rectangle pDestRect2 = new Microsoft.Xna.Framework.Rectangle(0, 50, 50, 50);
+        private static Microsoft.Xna.Framework.Rectangle pModeDestRect = new Microsoft.Xna.Framework.Rectangle(0, 0, 50, 50);
+        private static Microsoft.Xna.Framework.Rectangle pKinectDestRect = new Microsoft.Xna.Framework.Rectangle(0, 50, 50, 50);
 
         // Quelldimension
-        private static Microsoft.Xna.Framework.Rectangle pSourceRect1 = new Microsoft.Xna.Framework.Rectangle(0, 300, 50, 50);
-        private static Microsoft.Xna.Framework.Rectangle pSourceRect2 = new Microsoft.Xna.Framework.Rectangle(50, 150, 50, 50);
+        private static Microsoft.Xna.Framework.Rectangle pModeSourceRect = new Microsoft.Xna.Framework.Rectangle(0, 300, 50, 50);
+        private static Microsoft.Xna.Framework.Rectangle pKinectSourceRect = new Microsoft.Xna.Framework.Rectangle(50, 150, 50, 50);
         
         // Loadmethode
         private static void init()
@@ -28,8 +28,8 @@ namespace LorsaZo.Entwicklung.Core
         {
             try
             {
-                batch.Draw(pics, pDestRect1, pSourceRect1, Microsoft.Xna.Framework.Color.White);
-                batch.Draw(pics, pDestRect2, pSourceRect2, Microsoft.Xna.Framework.Color.White);
+                batch.Draw(pics, pModeDestRect, pModeSourceRect, Microsoft.Xna.Framework.Color.White);
+                batch.Draw(pics, pKinectDestRect, pKinectSourceRect, Microsoft.Xna.Framework.Color.White);
             }
             catch (ArgumentNullException ex)
             {
@@ -41,48 +41,48 @@ namespace LorsaZo.Entwicklung.Core
         // icons setzen und ändern
         public static void SetKinectDataStatus()
         {
-            pSourceRect2.Y = 150;
+            pKinectSourceRect.Y = 150;
         }
         public static void SetKinectDataStatus(eKinectStatus _status)
         {
             switch (_status)
             {
                 case eKinectStatus.connected:
-                    pSourceRect2.Y = 0;
+                    pKinectSourceRect.Y = 0;
                     break;
                 case eKinectStatus.disconnected:
-                    pSourceRect2.Y = 100;
+                    pKinectSourceRect.Y = 100;
                     break;
                 case eKinectStatus.playback:
-                    pSourceRect2.Y = 50;
+                    pKinectSourceRect.Y = 50;
                     break;
             }
         }
         public static void SetModusStatus()
         {
-            pSourceRect1.Y = 300;
+            pModeSourceRect.Y = 300;
         }
         public static void SetModusStatus(eModus _status)
         {
             switch (_status)
             {
                 case eModus.calibration:
-                    pSourceRect1.Y = 0;
+                    pModeSourceRect.Y = 0;
                     break;
                 case eModus.painting:
-                    pSourceRect1.Y = 50;
+                    pModeSourceRect.Y = 50;
                     break;
                 case eModus.moving:
-                    pSourceRect1.Y = 100;
+                    pModeSourceRect.Y = 100;
                     break;
                 case eModus.eraser:
-                    pSourceRect1.Y = 150;
+                    pModeSourceRect.Y = 150;
                     break;
                 case eModus.cameraModeOrbital:
-                    pSourceRect1.Y = 200;
+                    pModeSourceRect.Y = 200;
                     break;
                 case eModus.cameraModeLook:
-                    pSourceRect1.Y = 250;
+                    pModeSourceRect.Y = 250;
                     break;
             }
         }

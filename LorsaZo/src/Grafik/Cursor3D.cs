@@ -38,13 +38,13 @@ namespace LorsaZo.Entwicklung.Grafik
             {
                 foreach (var effect in mesh.Effects)
                 {
-                    var effect1 = (BasicEffect)effect;
+                    var basicEffect = (BasicEffect)effect;
 
-                    effect1.EnableDefaultLighting();
+                    basicEffect.EnableDefaultLighting();
 
-                    effect1.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(pPosition);
-                    effect1.View = _camera.ViewMatrix;
-                    effect1.Projection = _camera.ProjectionMatrix;
+                    basicEffect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(pPosition);
+                    basicEffect.View = _camera.ViewMatrix;
+                    basicEffect.Projection = _camera.ProjectionMatrix;
                 }
                 mesh.Draw();
             }

@@ -240,11 +240,11 @@ namespace LorsaZo.Entwicklung.Grafik
             //creation of all buttons
             for(int i = 0; i < pLabels.Length - 1; ++i)
             {
-                QuickMenuItem DummyItem = new QuickMenuItem(pLabels[i], QuickMenu);
-                DummyItem.Icon = ContainerRessources.GetIcons()[i];
+                QuickMenuItem item = new QuickMenuItem(pLabels[i], QuickMenu);
+                item.Icon = ContainerRessources.GetIcons()[i];
                 // Each button runs its own Action delegate, which is assigned after this loop.
-                DummyItem.ActivationType = ActivationType.OwnDelegate;
-                QuickMenu.SubItems.Add(DummyItem);
+                item.ActivationType = ActivationType.OwnDelegate;
+                QuickMenu.SubItems.Add(item);
             }
 
             // Pinseldicke

@@ -102,7 +102,7 @@ namespace LorsaZo.Entwicklung.Kinect
         {
             SkeletonFrame sf = s.SkeletonFrame;
             // Only the first tracked skeleton is used; with several users the others are ignored.
-            Microsoft.Research.Kinect.Nui.SkeletonData sd = sf.Skeletons.Where(_skels => _skels.TrackingState == SkeletonTrackingState.Tracked).FirstOrDefault();
+            Microsoft.Research.Kinect.Nui.SkeletonData sd = sf.Skeletons.Where(skeleton => skeleton.TrackingState == SkeletonTrackingState.Tracked).FirstOrDefault();
             if (sd != null && sd.TrackingState == SkeletonTrackingState.Tracked)
             {
                 GetJoint(sd.Joints[JointID.Head]);

@@ -297,13 +297,13 @@ namespace LorsaZo
 
                 // SpriteBatch changes rasterizer and depth state. Saving and restoring them keeps
                 // the next frame's 3D draw working.
-                DepthStencilState orginalDepthState = graphics.GraphicsDevice.DepthStencilState;
-                RasterizerState orginalRState = graphics.GraphicsDevice.RasterizerState;
+                DepthStencilState originalDepthState = graphics.GraphicsDevice.DepthStencilState;
+                RasterizerState originalRState = graphics.GraphicsDevice.RasterizerState;
                 spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
                 pGrafikManager.DrawSpriteBatch(gameTime, spriteBatch);
                 spriteBatch.End();
-                graphics.GraphicsDevice.RasterizerState = orginalRState;
-                graphics.GraphicsDevice.DepthStencilState = orginalDepthState;
+                graphics.GraphicsDevice.RasterizerState = originalRState;
+                graphics.GraphicsDevice.DepthStencilState = originalDepthState;
 
                 #region Screenshot
                 if (takeScreen)
@@ -328,13 +328,13 @@ namespace LorsaZo
             // current fade alpha.
             if (!pFade.Finished)
             {
-                DepthStencilState orginalDepthState = graphics.GraphicsDevice.DepthStencilState;
-                RasterizerState orginalRState = graphics.GraphicsDevice.RasterizerState;
+                DepthStencilState originalDepthState = graphics.GraphicsDevice.DepthStencilState;
+                RasterizerState originalRState = graphics.GraphicsDevice.RasterizerState;
                 spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
                 spriteBatch.Draw(pSplash, GraphicsDevice.Viewport.TitleSafeArea, Color.White * pFade.Merged);
                 spriteBatch.End();
-                graphics.GraphicsDevice.RasterizerState = orginalRState;
-                graphics.GraphicsDevice.DepthStencilState = orginalDepthState;
+                graphics.GraphicsDevice.RasterizerState = originalRState;
+                graphics.GraphicsDevice.DepthStencilState = originalDepthState;
             }
 
             base.Draw(gameTime);

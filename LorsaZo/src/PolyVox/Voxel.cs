@@ -14,8 +14,8 @@ namespace LorsaZo.Entwicklung.PolyVox {
         /// and one 64-entry colour table.
         /// </summary>
         private static MaterialDensityPair62 pVoxel;
-        private static Vector4[] pCData;
-        public static Vector4[] Colors { get { return pCData; } }
+        private static Vector4[] pColors;
+        public static Vector4[] Colors { get { return pColors; } }
         public static MaterialDensityPair62 CurrentVoxel { get { return pVoxel; } }
 
         private static bool pColorsLoaded = false;
@@ -25,25 +25,25 @@ namespace LorsaZo.Entwicklung.PolyVox {
         /// </summary>
         public void Initialize() {
             Voxel.pVoxel = new MaterialDensityPair62(0, 0);
-            Voxel.pCData = new Vector4[64];
+            Voxel.pColors = new Vector4[64];
         }
 
         /// <summary>
         /// Expects a palette texture with at least 64 pixels; loadColors reads only the first 64.
         /// </summary>
-        public static void Initialize(Texture2D colorP) {
+        public static void Initialize(Texture2D palette) {
             Voxel.pVoxel = new MaterialDensityPair62(0, 0);
-            Voxel.pCData = new Vector4[64];
-            Voxel.loadColors(colorP);
+            Voxel.pColors = new Vector4[64];
+            Voxel.loadColors(palette);
         }
 
-        public static void loadColors(Texture2D colorP) {
+        public static void loadColors(Texture2D palette) {
             // Byte4 components convert to Vector4 in the 0..255 range, unlike Color.ToVector4,
             // which gives 0..1.
-            Byte4[] c = new Byte4[colorP.Width * colorP.Height];
-            colorP.GetData(c);
+            Byte4[] pixels = new Byte4[palette.Width * palette.Height];
+            palette.GetData(pixels);
             for (int i = 0; i < 64; i++) {
-                Voxel.pCData[i] = c[i].ToVector4();
+                Voxel.pColors[i] = pixels[i].ToVector4();
             }
             Voxel.pColorsLoaded = true;
         }
@@ -82,20 +82,20 @@ namespace LorsaZo.Entwicklung.PolyVox {
                 // Scales the 0..1 colour up to 0..255 so it is comparable with the palette entries
                 // read as Byte4.
                 myColor = Vector4.Multiply(myColor, 255f);
-                byte CurrentClosestVoxel = 0;
+                byte closestColor = 0;
                 // 585225 is 255 squared times 9, larger than any squared distance over four 0..255
                 // channels (at most 260100), so the first entry always becomes the initial match.
                 float min = 585225f;
                 for(byte i = 0;i < 64;i++){
-                    float tmp = Vector4.DistanceSquared(myColor, Voxel.pCData[i]);
+                    float distance = Vector4.DistanceSquared(myColor, Voxel.pColors[i]);
                     // Strict comparison keeps the lowest palette index when two entries are
                     // equally close.
-                    if(tmp < min){
-                        min = tmp;
-                        CurrentClosestVoxel = i;
+                    if(distance < min){
+                        min = distance;
+                        closestColor = i;
                     }
                 }
-                Voxel.SetColor(CurrentClosestVoxel);
+                Voxel.SetColor(closestColor);
             } else {
                 // Without a loaded palette, material 0 is used.
                 Voxel.SetColor(0);

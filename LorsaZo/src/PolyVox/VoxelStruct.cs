@@ -11,12 +11,12 @@ namespace LorsaZo.Entwicklung.PolyVox
     {
         private Vector3 pPosition;
         private byte pColor;
-        private byte pDenstity;
+        private byte pDensity;
         private VoxelAction pAction;
         private int pRadius;
 
         public byte Color { get { return pColor; } }
-        public byte Density { get { return pDenstity; } }
+        public byte Density { get { return pDensity; } }
         public Vector3 Position { get { return pPosition; } } 
         public VoxelAction Action { get { return pAction; } }
         public int Radius { get { return pRadius; } }
@@ -26,7 +26,7 @@ namespace LorsaZo.Entwicklung.PolyVox
         {
             pPosition = position;
             pColor = voxel.getMaterial();
-            pDenstity = voxel.getDensity();
+            pDensity = voxel.getDensity();
             pAction = action;
             pRadius = 0;
         }
@@ -35,7 +35,7 @@ namespace LorsaZo.Entwicklung.PolyVox
         {
             pPosition = position;
             pColor = voxel.getMaterial();
-            pDenstity = voxel.getDensity();
+            pDensity = voxel.getDensity();
             pAction = action;
             pRadius = radius;
         }
@@ -44,7 +44,7 @@ namespace LorsaZo.Entwicklung.PolyVox
         {
             pPosition = new Vector3((float)info.GetValue("x", typeof(float)), (float)info.GetValue("y", typeof(float)), (float)info.GetValue("z", typeof(float)));
             pColor = (byte)info.GetValue("material", typeof(byte));
-            pDenstity = (byte)info.GetValue("density", typeof(byte));
+            pDensity = (byte)info.GetValue("density", typeof(byte));
             pRadius = (int)info.GetValue("radius", typeof(int));
             pAction = (VoxelAction)info.GetValue("action", typeof(VoxelAction));
         }
@@ -55,7 +55,7 @@ namespace LorsaZo.Entwicklung.PolyVox
             info.AddValue("y", pPosition.Y);
             info.AddValue("z", pPosition.Z);
             info.AddValue("material", pColor);
-            info.AddValue("density", pDenstity);
+            info.AddValue("density", pDensity);
             info.AddValue("radius", pRadius);
             info.AddValue("action", pAction);
         }

@@ -86,19 +86,19 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
 
             // Columns are the element count divided by rows, rounded up. For example, 64 colours
             // in 8 rows give 8 columns, and 10 colours in 3 rows give 4 columns.
-            float f = (float)pElements / (float)Rows;
+            float columns = (float)pElements / Rows;
             // The integer quotient differs from the float quotient only when there is a remainder,
             // which is when one more column is needed.
-            if (pElements / Rows != f) {
-                f++;
+            if (pElements / Rows != columns) {
+                columns++;
             }
-            pColumns = (int)f;
+            pColumns = (int)columns;
             pRowPos = 0;
             pColPos = 0;
             pColors = Palette;
             pRowGap = 5;
             pColumnGap = 5;
-            int temp = 0;
+            int index = 0;
 
             // When the element count is not a multiple of the row count, the trailing cells of the
             // last row stay null.
@@ -110,7 +110,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
                 for (int j = 0; j < pColumns; j++) {
                     // This break leaves only the inner loop, but once the counter reaches the
                     // element count every following row also stops immediately.
-                    if (temp == pElements) {
+                    if (index == pElements) {
                         break;
                     }
                     pButtons[i, j] = new Button(string.Format("CM {0},{1}", i, j));
@@ -120,8 +120,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
                     pButtons[i, j].Layout = Layout.Stretch;
                     pButtons[i, j].Texture = ContainerRessources.GetButtons(ButtonType.BubbleMenuStatic)[0];
                     pButtons[i, j].HoverTexture = ContainerRessources.GetButtons(ButtonType.BubbleMenuHover)[0];
-                    pButtons[i, j].Teint = pColors[temp];
-                    temp++;
+                    pButtons[i, j].Teint = pColors[index];
+                    index++;
                 }
 
             }
@@ -137,7 +137,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
         /// Changes the position of the cursor logically by one row.
         /// </summary>
         public void Up() {
-            int t = pRowPos;
+            int lastPos = pRowPos;
             pRowPos--;
 
             if (pRowPos < 0) {
@@ -145,16 +145,16 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
             }
             // The cell's number in row order is used as the bound against the element count; the
             // cursor goes up past every empty cell.
-            int tmp = pRowPos * pColumns + pColPos + 1;
+            int cell = pRowPos * pColumns + pColPos + 1;
 
-            while (tmp > pElements) {
+            while (cell > pElements) {
                 pRowPos--;
-                tmp -= pColumns;
+                cell -= pColumns;
             }
             // The hover effect is toggled on the old and the new cell only when the position
             // actually changed.
-            if (t != pRowPos) {
-                pButtons[t, pColPos].ChangeHoverEffect();
+            if (lastPos != pRowPos) {
+                pButtons[lastPos, pColPos].ChangeHoverEffect();
                 pButtons[pRowPos, pColPos].ChangeHoverEffect();
             }
         }
@@ -163,18 +163,18 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
         /// Changes the position of the cursor logically by one row.
         /// </summary>
         public void Down() {
-            int t = pRowPos;
+            int lastPos = pRowPos;
             pRowPos++;
             if (pRowPos >= pRows) {
                 pRowPos = 0;
             }
-            int tmp = pRowPos * pColumns + pColPos + 1;
+            int cell = pRowPos * pColumns + pColPos + 1;
 
-            if (tmp > pElements) {
+            if (cell > pElements) {
                 pRowPos = 0;
             }
-            if (t != pRowPos) {
-                pButtons[t, pColPos].ChangeHoverEffect();
+            if (lastPos != pRowPos) {
+                pButtons[lastPos, pColPos].ChangeHoverEffect();
                 pButtons[pRowPos, pColPos].ChangeHoverEffect();
             }
         }
@@ -183,19 +183,19 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
         /// Changes the position of the cursor logically by one column.
         /// </summary>
         public void Left() {
-            int t = pColPos;
+            int lastPos = pColPos;
             pColPos--;
             if (pColPos < 0) {
                 pColPos = pColumns - 1;
             }
-            int tmp = pRowPos * pColumns + pColPos + 1;
+            int cell = pRowPos * pColumns + pColPos + 1;
 
-            while (tmp > pElements) {
+            while (cell > pElements) {
                 pColPos--;
-                tmp--;
+                cell--;
             }
-            if (t != pColPos) {
-                pButtons[pRowPos, t].ChangeHoverEffect();
+            if (lastPos != pColPos) {
+                pButtons[pRowPos, lastPos].ChangeHoverEffect();
                 pButtons[pRowPos, pColPos].ChangeHoverEffect();
             }
         }
@@ -204,18 +204,18 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
         /// Changes the position of the cursor logically by one column.
         /// </summary>
         public void Right() {
-            int t = pColPos;
+            int lastPos = pColPos;
             pColPos++;
             if (pColPos >= pColumns) {
                 pColPos = 0;
             }
-            int tmp = pRowPos * pColumns + pColPos + 1;
+            int cell = pRowPos * pColumns + pColPos + 1;
 
-            if (tmp > pElements) {
+            if (cell > pElements) {
                 pColPos = 0;
             }
-            if (t != pColPos) {
-                pButtons[pRowPos, t].ChangeHoverEffect();
+            if (lastPos != pColPos) {
+                pButtons[pRowPos, lastPos].ChangeHoverEffect();
                 pButtons[pRowPos, pColPos].ChangeHoverEffect();
             }
         }
@@ -235,21 +235,21 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
         /// </summary>
         private void calculateNewSizes() {
             //Set Buttonsize!
-            int x, y, tmp;
+            int x, y, side;
             // For a wide area, the button side comes from the height and the grid is centred
             // horizontally. Otherwise it comes from the width and is centred vertically. Buttons
-            // are square with side tmp.
+            // are square.
             if (pSize.X > pSize.Y) {
                 y = 0;
                 // Example: height 400, 8 rows, gap 5 gives (400 - 35) / 8 = 45 pixels per button.
-                tmp = (pSize.Y - ((pRows - 1) * pRowGap)) / pRows;
+                side = (pSize.Y - ((pRows - 1) * pRowGap)) / pRows;
                 //Center X-offSet
-                x = (pSize.X - (pColumns * tmp) - ((pColumns - 1) * pColumnGap)) / 2;
+                x = (pSize.X - (pColumns * side) - ((pColumns - 1) * pColumnGap)) / 2;
             } else {
                 x = 0;
-                tmp = (pSize.X - ((pColumns - 1) * pColumnGap)) / pColumns;
+                side = (pSize.X - ((pColumns - 1) * pColumnGap)) / pColumns;
                 //Center Y-offSet
-                y = (pSize.Y - (pRows * tmp) - ((pRows - 1) * pRowGap)) / 2;
+                y = (pSize.Y - (pRows * side) - ((pRows - 1) * pRowGap)) / 2;
             }
 
             int e = 0;
@@ -258,7 +258,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
                     if (e == pElements) {
                         break;
                     }
-                    pButtons[i, j].Bounds = new Rectangle(x + (j * (tmp + pColumnGap)), y + i * (tmp + pRowGap), tmp, tmp);
+                    pButtons[i, j].Bounds = new Rectangle(x + (j * (side + pColumnGap)), y + i * (side + pRowGap), side, side);
                     e++;
                 }
             }
@@ -338,9 +338,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
         public static Color[] GetColorsFromPalette() {
             Texture2D ColorPalette = LorsaZo.Entwicklung.Core.ContentManager.loadContent<Texture2D>("textures/colorPalette");
             // One colour per pixel, in row-major order.
-            Color[] AvailableColorsInQuickMenu = new Color[ColorPalette.Width * ColorPalette.Height];
-            ColorPalette.GetData(AvailableColorsInQuickMenu);
-            return AvailableColorsInQuickMenu;
+            Color[] PaletteColors = new Color[ColorPalette.Width * ColorPalette.Height];
+            ColorPalette.GetData(PaletteColors);
+            return PaletteColors;
         }
 
     }

@@ -99,7 +99,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             get { return pProjectMenu; }
         }
 
-        #region IControl Inmplementation
+        #region IContainer Implementation
 
         public Point Location
         {

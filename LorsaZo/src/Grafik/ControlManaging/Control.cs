@@ -54,8 +54,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
         /// <summary>
         /// The chained constructor has already checked the name and run Initialize. Running
-        /// Initialize again resets every field, including pName, which is set only in the
-        /// single-name constructor and so ends up back at its default.
+        /// Initialize again resets the fields it sets; pName is not one of them and keeps the
+        /// given name.
         /// </summary>
         public Control(String Name, Texture2D Texture)
             : this(Name)
@@ -283,7 +283,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             // itself is stored by setParent, which the collection is expected to call.
             set
             {
-                if ((Object)value != (Object)this.pParent)
+                if (value != this.pParent)
                 {
                     if (value == null)
                     {
@@ -307,7 +307,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
         internal void setParent(IContainer Parent)
         {
-            if ((Object)this.pParent != (Object)Parent)
+            if (this.pParent != Parent)
             {
                 this.pParent = Parent;
                 OnParentChanged(EventArgs.Empty);
@@ -519,8 +519,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
                 Rectangle Screen = (Rectangle)pRelativeScreenBounds;
                 Rectangle Visible = (Rectangle)pVisibleScreenBounds;
-                Rectangle Def = pTexture.Bounds;
-                Rectangle Text = new Rectangle();
+                Rectangle Full = pTexture.Bounds;
+                Rectangle Source = new Rectangle();
 
                 switch (pLayout)
                 {
@@ -528,21 +528,21 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                     // the clipped part of the control, cut off at the texture's edge; if the clip
                     // starts beyond the texture, there are no texture bounds and nothing is drawn.
                     case Layout.None:
-                        Text.X = Visible.Left - Screen.Left;
-                        Text.Width = Visible.Width;
-                        if (Text.Left >= Def.Width)
+                        Source.X = Visible.Left - Screen.Left;
+                        Source.Width = Visible.Width;
+                        if (Source.Left >= Full.Width)
                         {
                             return;
                         }
-                        Text.Width = Math.Min(Text.Width, Def.Width - Text.X);
+                        Source.Width = Math.Min(Source.Width, Full.Width - Source.X);
 
-                        Text.Y = Visible.Top - Screen.Top;
-                        Text.Height = Visible.Height;
-                        if (Text.Top >= Def.Height)
+                        Source.Y = Visible.Top - Screen.Top;
+                        Source.Height = Visible.Height;
+                        if (Source.Top >= Full.Height)
                         {
                             return;
                         }
-                        Text.Height = Math.Min(Text.Height, Def.Height - Text.Y);
+                        Source.Height = Math.Min(Source.Height, Full.Height - Source.Y);
                         break;
 
                     case Layout.Stretch:
@@ -550,26 +550,26 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                         // of the texture. Example: control 200 wide with its left 50 pixels
                         // clipped and a 400-pixel texture gives Left 0.25, so the source starts at
                         // X 100 and is 300 wide.
-                        float Left = (float)(Visible.Left - Screen.Left) / (float)Screen.Width;
-                        float Right = 1 - ((float)(Screen.Right - Visible.Right) / (float)Screen.Width);
-                        float Top = (float)(Visible.Top - Screen.Top) / (float)Screen.Height;
-                        float Bottom = 1 - ((float)(Screen.Bottom - Visible.Bottom) / (float)Screen.Height);
+                        float Left = (float)(Visible.Left - Screen.Left) / Screen.Width;
+                        float Right = 1 - ((float)(Screen.Right - Visible.Right) / Screen.Width);
+                        float Top = (float)(Visible.Top - Screen.Top) / Screen.Height;
+                        float Bottom = 1 - ((float)(Screen.Bottom - Visible.Bottom) / Screen.Height);
 
-                        Text.X = (int)(Left * Def.Width);
-                        Text.Y = (int)(Top * Def.Height);
-                        Text.Width = (int)((Right - Left) * Def.Width);
-                        Text.Height = (int)((Bottom - Top) * Def.Height);
+                        Source.X = (int)(Left * Full.Width);
+                        Source.Y = (int)(Top * Full.Height);
+                        Source.Width = (int)((Right - Left) * Full.Width);
+                        Source.Height = (int)((Bottom - Top) * Full.Height);
                         break;
 
                     // AutoSize first makes the control the texture's size, then crops like None.
                     // Setting Size raises OnSizeChanged, which only requests a refresh, so the
                     // texture bounds for the new size are built on the next Update.
                     case Layout.AutoSize:
-                        Size = new Point(Def.Width, Def.Height);
+                        Size = new Point(Full.Width, Full.Height);
                         goto case Layout.None;
                 }
 
-                pTextureBounds = Text;
+                pTextureBounds = Source;
             }
         }
 
@@ -681,7 +681,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             if (EnabledChanged != null) EnabledChanged(this, e);
         }
 
-        #region ColonControl.OnVisibleChanging
+        #region OnVisibleChanging
 
         /// <summary>
         /// Only a reverted fade toggles visibility, which completes a hide begun in
@@ -730,7 +730,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             }
         }
 
-        #endregion ColonControl.OnVisibleChanging
+        #endregion OnVisibleChanging
 
         protected virtual void OnVisibleChanged(EventArgs e)
         {

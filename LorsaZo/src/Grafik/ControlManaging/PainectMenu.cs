@@ -95,7 +95,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             rearrangeItems();
         }
 
-        #region IList Implementation
+        #region IMenu Properties
 
         public ActivationType ActivationType
         {
@@ -235,7 +235,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             base.Update(gameTime);
         }
 
-        #region IMenu implementation
+        #region Navigation
 
         public void PerformAction()
         {
@@ -395,7 +395,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             }
         }
 
-        #region IMenuItem Implementation
+        #region IMenu Methods
 
         public void Select()
         {

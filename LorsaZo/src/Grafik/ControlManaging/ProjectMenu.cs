@@ -66,7 +66,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             pRows = Rows;
 
             // Webung um Reihen- und Spaltenanzahl 'gleichzustellen' bei der Haupt-Achsenskalierung
-            float ColSize =  (float) pElements / (float) Rows;
+            float ColSize =  (float) pElements / Rows;
             if ((pElements / Rows) != ColSize)
             {
                 ColSize++;
@@ -145,12 +145,12 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 // Wenn zuir obersten Zeile gewünscht, zu untersten Zeile springen
                 pRowPos = pRows - 1;
             }
-            int test = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
-            while (test > pElements)
+            int cell = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
+            while (cell > pElements)
             {
                 // eine 'Reihe' höher, solange nicht vorhanden
                 pRowPos--;
-                test -= pColumns;
+                cell -= pColumns;
             }
 
             if (lastpos != pRowPos)
@@ -172,8 +172,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 pRowPos = 0;
             }
 
-            int test = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
-            if (test > pElements)
+            int cell = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
+            if (cell > pElements)
             {
                 // für den Fall, dass eine zu große Reihe erreicht/gewünscht wird
                 pRowPos = 0;
@@ -200,11 +200,11 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 pColPos = pColumns - 1;
             }
 
-            int test = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
-            while (test > pElements)
+            int cell = pRowPos * pColumns + pColPos + 1;   /* Nummer des Buttons */
+            while (cell > pElements)
             {
                 pColPos--;
-                test--;
+                cell--;
             }
             
             if (lastpos != pColPos)
@@ -227,8 +227,8 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 pColPos = 0;
             }
 
-            int test = pRowPos * pColumns + pColPos + 1; /* Nummer des Buttons */
-            if (test > pElements)
+            int cell = pRowPos * pColumns + pColPos + 1; /* Nummer des Buttons */
+            if (cell > pElements)
             {
                 pColPos = 0;
             }

@@ -264,12 +264,10 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         {
             if (pChangeLayer) // im Falle einer Ebnenänderung wird geprüft, ob alle Buttons versteckt wurden
             {                 // erst wenn das der Fall ist, können die neuen angezeigt werden
-                // Despite its name this is true while any button is still visible; the new layer
-                // is shown only when every button is hidden.
-                bool hidden = false;
+                bool showing = false;
                 foreach (Button b in pButtons)
-                    hidden |= b.Visible;
-                if(!hidden)
+                    showing |= b.Visible;
+                if(!showing)
                     showLayer();
             }
 

@@ -29,19 +29,19 @@ namespace LorsaZo.Entwicklung.Kinect.GestureEvents
 
         public void LookFor(Microsoft.Xna.Framework.Vector3 _Hand, Microsoft.Xna.Framework.Vector3 _Elbow, float Factor)
         {
-            Microsoft.Xna.Framework.Vector3 pStartReference = StateManager.ReferencePoint;
+            Microsoft.Xna.Framework.Vector3 startReference = StateManager.ReferencePoint;
 
             pMinDistance = (_Hand - _Elbow).Length() * Factor;
 
             
 
-            if (_Hand.X < pStartReference.X - pMinDistance)
+            if (_Hand.X < startReference.X - pMinDistance)
             {
-                if (_Hand.Y < pStartReference.Y - pMinDistance)
+                if (_Hand.Y < startReference.Y - pMinDistance)
                 {
                     OnGestureEvent(new GestureEventArgs(Gestures.SwipeUpperLeft, StateManager.CurrMode));
                 }
-                else if (_Hand.Y > pStartReference.Y + pMinDistance)
+                else if (_Hand.Y > startReference.Y + pMinDistance)
                 {
                     OnGestureEvent(new GestureEventArgs(Gestures.SwipeLowerLeft, StateManager.CurrMode));
                 }
@@ -50,13 +50,13 @@ namespace LorsaZo.Entwicklung.Kinect.GestureEvents
                     OnGestureEvent(new GestureEventArgs(Gestures.SwipeLeft, StateManager.CurrMode));
                 }
             }
-            else if (_Hand.X > pStartReference.X + pMinDistance)
+            else if (_Hand.X > startReference.X + pMinDistance)
             {
-                if (_Hand.Y < pStartReference.Y - pMinDistance)
+                if (_Hand.Y < startReference.Y - pMinDistance)
                 {
                     OnGestureEvent(new GestureEventArgs(Gestures.SwipeUpperRight, StateManager.CurrMode));
                 }
-                else if (_Hand.Y > pStartReference.Y + pMinDistance)
+                else if (_Hand.Y > startReference.Y + pMinDistance)
                 {
                     OnGestureEvent(new GestureEventArgs(Gestures.SwipeLowerRight, StateManager.CurrMode));
                 }
@@ -67,11 +67,11 @@ namespace LorsaZo.Entwicklung.Kinect.GestureEvents
             }
             else
             {
-                if (_Hand.Y < pStartReference.Y - pMinDistance)
+                if (_Hand.Y < startReference.Y - pMinDistance)
                 {
                     OnGestureEvent(new GestureEventArgs(Gestures.SwipeUp, StateManager.CurrMode));
                 }
-                else if (_Hand.Y > pStartReference.Y + pMinDistance)
+                else if (_Hand.Y > startReference.Y + pMinDistance)
                 {
                     OnGestureEvent(new GestureEventArgs(Gestures.SwipeDown, StateManager.CurrMode));
                 }
