@@ -21,8 +21,8 @@ namespace LorsaZo.Entwicklung.Core
         // der Konstruktors ist für den Deserialisierungsvorgang notwendig
         public Projekt(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
         {
-            pName = (string)info.GetString("name");
-            pVolumeName = (string)info.GetString("vname");
+            pName = info.GetString("name");
+            pVolumeName = info.GetString("vname");
         }
 
         // dies ist nur für den Serialisierungsvorgang notwendig

@@ -28,14 +28,7 @@ namespace LorsaZo.Entwicklung.Core
             }
 
             result = StorageDevice.BeginShowSelector(PlayerIndex.One, null, null);
-	        int intb = 0;
-	        bool bret;
-	        while(true) {
-		        bret=result.IsCompleted;
-		        if(bret == true)
-			        break;
-		        intb=intb+1;
-	        }
+            while (!result.IsCompleted) { }
             StorageDevice device = StorageDevice.EndShowSelector(result);
             
             // ohne Gerät (Auswahl abgebrochen) wird nicht gespeichert
@@ -55,14 +48,7 @@ namespace LorsaZo.Entwicklung.Core
             }
 
             result = StorageDevice.BeginShowSelector(PlayerIndex.One, null, null);
-	        int intb = 0;
-	        bool bret;
-	        while(true) {
-		        bret=result.IsCompleted;
-		        if(bret == true)
-			        break;
-		        intb=intb+1;
-	        }
+            while (!result.IsCompleted) { }
             StorageDevice device = StorageDevice.EndShowSelector(result);
             
             // ohne Gerät (Auswahl abgebrochen) wird nicht geladen
@@ -85,15 +71,7 @@ namespace LorsaZo.Entwicklung.Core
             result = StorageDevice.BeginShowSelector(PlayerIndex.One, null, null);
             
             // Warten bis der Player Index gesetzt wird                
-            int i = 0;
-            bool bret;
-            while (true)
-            {
-                bret = result.IsCompleted;
-                if (bret == true)
-                    break;
-                i = i + 1;
-            }
+            while (!result.IsCompleted) { }
 
             StorageDevice device = StorageDevice.EndShowSelector(result);
             string[] retStr = null;

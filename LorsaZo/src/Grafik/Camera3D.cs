@@ -36,7 +36,7 @@ namespace LorsaZo.Entwicklung.Grafik
 
             // Aspect ratio is taken once from the viewport, so it is not recalculated if the
             // viewport is resized later.
-            pAspectRatio = (float)viewport.Width / (float)viewport.Height;
+            pAspectRatio = (float)viewport.Width / viewport.Height;
             // A 45 degree field of view with near and far planes at 10 and 10000 means anything
             // closer than 10 units to the camera is clipped away.
             pProjectionMatrix = Matrix.CreatePerspectiveFieldOfView(MathHelper.PiOver4, pAspectRatio, 10, 10000);

@@ -24,7 +24,7 @@ namespace LorsaZo.Entwicklung.Grafik
             pPosition = _pos;
             pPrevPosition = this.Position;
 
-            pModel = (Model)ContentManager.loadContent<Model>("objects/SphereLowPoly");
+            pModel = ContentManager.loadContent<Model>("objects/SphereLowPoly");
         }
 
         public void Draw(GameTime _gameTime, Camera3D _camera)
@@ -34,7 +34,7 @@ namespace LorsaZo.Entwicklung.Grafik
             pModel.CopyAbsoluteBoneTransformsTo(transforms);
 
             //draw
-            foreach (var mesh in pModel.Meshes.ToArray())
+            foreach (var mesh in pModel.Meshes)
             {
                 foreach (var effect in mesh.Effects)
                 {
@@ -52,13 +52,13 @@ namespace LorsaZo.Entwicklung.Grafik
 
         public void Move(Vector3 _move)
         {
-            pPrevPosition = new Vector3(pPosition.X, pPosition.Y, pPosition.Z);
+            pPrevPosition = pPosition;
             pPosition = Vector3.Add(pPosition, _move);
         }
 
         public void SetTo(Vector3 _pos)
         {
-            pPrevPosition = new Vector3(pPosition.X, pPosition.Y, pPosition.Z);
+            pPrevPosition = pPosition;
             pPosition = _pos;
         }
     }

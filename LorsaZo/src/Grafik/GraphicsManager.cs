@@ -97,11 +97,11 @@ namespace LorsaZo.Entwicklung.Grafik
             pLogoBounds = new Rectangle(pGraphics.PreferredBackBufferWidth - pLogo.Width / 5, 0, pLogo.Width / 5, pLogo.Height / 5);
             
             // Cursor
-            pCursor = new Cursor3D(new Vector3(0,0,0));
+            pCursor = new Cursor3D(Vector3.Zero);
             
             // Camera
             pCamera = new Camera3D(_gDManager.GraphicsDevice.Viewport);
-            pCamera.LookAt = new Vector3(0, 0, 0);
+            pCamera.LookAt = Vector3.Zero;
             // The camera starts 75 units out on +Z looking at the origin. The camera reset in the
             // quick menu restores these same values.
             pCamera.Position = new Vector3(0, 0, 75);
@@ -205,12 +205,12 @@ namespace LorsaZo.Entwicklung.Grafik
             {
                // Restores the painting density saved before erasing; a density of 0 is used as the
                // eraser.
-               Voxel.SetDensity((byte)StateManager.LastDensity);
+               Voxel.SetDensity(StateManager.LastDensity);
                StateManager.ChangeState(eModus.painting);
             }, mItem));
             mItem.SubItems.Add(new MenuItem("Bewegen", delegate
             {
-               Voxel.SetDensity((byte)StateManager.LastDensity);
+               Voxel.SetDensity(StateManager.LastDensity);
                StateManager.MoveChangeMode = eModus.painting;
                StateManager.ChangeState(eModus.moving);
             }, mItem));
@@ -280,7 +280,7 @@ namespace LorsaZo.Entwicklung.Grafik
                 {
                     QuickMenu.SubItems[1].Icon = ContainerRessources.GetIcons()[1];
                     // Leaving camera mode restores the painting density and switches to moving.
-                    Voxel.SetDensity((byte)StateManager.LastDensity);
+                    Voxel.SetDensity(StateManager.LastDensity);
                     StateManager.MoveChangeMode = eModus.painting;
 
                     StateManager.PrevMode = eModus.moving;
@@ -293,9 +293,9 @@ namespace LorsaZo.Entwicklung.Grafik
             // Kamera Reset
             QuickMenu.SubItems[3].Action = delegate
             {
-                pCamera.LookAt = new Vector3(0, 0, 0);
+                pCamera.LookAt = Vector3.Zero;
                 pCamera.Position = new Vector3(0, 0, 75);
-                pCursor.SetTo(new Vector3(0, 0, 0));
+                pCursor.SetTo(Vector3.Zero);
             };
             
             // Radieren
@@ -316,7 +316,7 @@ namespace LorsaZo.Entwicklung.Grafik
                 {
                     QuickMenu.SubItems[4].Icon = ContainerRessources.GetIcons()[4];
                     // Leaving the eraser restores the saved density.
-                    Voxel.SetDensity((byte)StateManager.LastDensity);
+                    Voxel.SetDensity(StateManager.LastDensity);
                     StateManager.MoveChangeMode = eModus.painting;
 
                     StateManager.PrevMode = eModus.moving;

@@ -344,7 +344,7 @@ namespace LorsaZo.Entwicklung.Grafik
 
             // Computed as a float. For example, a value of 250 out of a duration of 1000 gives
             // 0.25.
-            pPercent = (float)pCurrValue / (float)pDuration;
+            pPercent = (float)pCurrValue / pDuration;
 
             // Still runs on the finishing frame, so the final merged value matches the end point.
             UpdateValues(pInterpolation);

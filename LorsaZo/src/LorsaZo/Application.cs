@@ -229,11 +229,9 @@ namespace LorsaZo
                 pKinectManager.Uninit();
 
             //Hack bis Anwendung so konzipiert ist, dass der Thread besser getimt werden kann
-            int count = 0;
             // Busy-waits until the save thread reports it is done, so shutdown does not cut off a
             // save in progress.
-            while(SaveLoad.Working) //Speichern im Moment nicht immer möglich, da kein bestehendes Savefile auf Festplatte
-                count++;
+            while(SaveLoad.Working) { } //Speichern im Moment nicht immer möglich, da kein bestehendes Savefile auf Festplatte
         }
 
         /// <summary>

@@ -126,9 +126,7 @@ namespace LorsaZo.Entwicklung.PolyVox
         }        
         public void setVoxel(Vector3 pos, MaterialDensityPair62 voxel, int radius, VoxelAction action)
         {
-            VoxelStruct toAdd = new VoxelStruct(pos, voxel, radius, action);
-
-            pVoxelStruct.Add(toAdd);
+            pVoxelStruct.Add(new VoxelStruct(pos, voxel, radius, action));
         }                
 
         // dies ist nur für den Serialisierungsvorgang notwendig

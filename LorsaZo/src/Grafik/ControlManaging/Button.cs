@@ -119,7 +119,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                 if (pTextureBounds == null || pVisibleScreenBounds == null)
                     return;
                 pFadeHover.Draw(e.Sprite, pTexture, pHoverTexture, pTeint * (pBufferedAlpha ?? pAlpha),
-                    pVisibleScreenBounds.Value, pTextureBounds, new Vector2(0, 0));
+                    pVisibleScreenBounds.Value, pTextureBounds, Vector2.Zero);
             }
             else if (!pMouseHovers)
                 base.OnPaint(e);

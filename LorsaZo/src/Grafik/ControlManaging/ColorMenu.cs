@@ -104,7 +104,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
             // last row stay null.
             pButtons = new Button[pRows, pColumns];
 
-            this.Location = new Point(0, 0);
+            this.Location = Point.Zero;
 
             for (int i = 0; i < pRows; i++) {
                 for (int j = 0; j < pColumns; j++) {

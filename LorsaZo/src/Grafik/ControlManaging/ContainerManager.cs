@@ -48,7 +48,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             pPrevControl = null;
             pMouseDown = false;
             pMousePrecise = Vector2.Zero;
-            pMousePosition = new Point(0, 0);
+            pMousePosition = Point.Zero;
             // Scale from the 320 by 240 input space to the window; for an 800 by 600 window it is
             // 2.5 on both axes.
             pScale = new Vector2((float)pSize.X / 320, (float)pSize.Y / 240);

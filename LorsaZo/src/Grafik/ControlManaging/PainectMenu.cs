@@ -269,9 +269,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
                     } break;
                 case ActivationType.OwnDelegate:
                     {
-                        MenuItem SelectedItem = pActiveMenu.SelectedItem;
-                        if (SelectedItem != null)
-                            SelectedItem.Action();
+                        pActiveMenu.SelectedItem.Action();
                     } break;
             }
         }

@@ -87,7 +87,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
             // innerhalb eines größeren Controls
             // erstmal 'kaschieren' mit 0/0
-            Location = new Point(0, 0);
+            Location = Point.Zero;
             
             // Das eigentliche Buttons-array füllen
             for (int x = 0; x < pRows; x++)

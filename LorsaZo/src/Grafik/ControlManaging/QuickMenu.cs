@@ -402,10 +402,9 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
                 case ActivationType.OwnDelegate:
 
-                    var item = pActiveMenu.SelectedItem;
                     // OwnDelegate items get their Action from the constructor; it is called
                     // without a null check.
-                    item.Action();
+                    pActiveMenu.SelectedItem.Action();
                     break;
             }
         }
@@ -486,7 +485,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
 
             // Enforces the six-slot limit on root items each time visibility changes, after the
             // base handler has run.
-            if (pSubItems.Count > 6)
+            if (pSubItems.Count > pPies)
                 throw new InvalidOperationException("Quickmenü enthält mehr als 6 Objekte.");
 
             if (pVisible)
