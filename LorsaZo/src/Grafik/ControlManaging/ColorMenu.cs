@@ -285,7 +285,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
         }
 
         /// <summary>
-        /// Called when the user uses DI_Colormenu in order to hide this colormenu.
+        /// Called when this colormenu is to be hidden.
         /// </summary>
         /// <param name="e"></param>
         protected override void OnVisibleChanging(EventArgs e) {
@@ -306,7 +306,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging {
         }
 
         /// <summary>
-        /// Called when the user uses DI_Colormenu in order to show this colormenu.
+        /// Called when this colormenu is to be shown.
         /// </summary>
         /// <param name="e"></param>
         protected override void OnVisibleChanged(EventArgs e) {

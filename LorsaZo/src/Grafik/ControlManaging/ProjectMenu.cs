@@ -39,7 +39,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         // Enthält den Namen der jeweiligen Projekte
         private string[] pFilenames;
 
-        // Steuert den allgemeinen offset des Menüs, für die 'stufen' auf beiden Seiten(s.FriendMenu)
+        // Steuert den allgemeinen offset des Menüs, für die 'stufen' auf beiden Seiten
         private readonly int[] pOffsets = { 80, 171, 217, 240, 240, 217, 171, 80 };
 
         // Konstruktor
@@ -131,7 +131,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
             this.Layout = Layout.Stretch;
         }
 
-        // Navigations-Methoden, ähneln wegen Wiederholung zur GalleryTable-Klasse. Aber hier wieder auf der X/Y-Achse
+        // Navigations-Methoden, ähneln wegen Wiederholung der ColorMenu-Klasse. Aber hier wieder auf der X/Y-Achse
         // zum ho berspringen, sowie ermöglichen des überspringens ausserhalb des Gesamt-Menüs
         // Auswahl nach oben, unten, links, rechts
 

@@ -126,7 +126,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         #region Properties
 
         /// <summary>
-        /// Aktivierungstyp löst mit LayerForward eine neue Ebene aus (→ BaseMenu).
+        /// Aktivierungstyp löst mit LayerForward eine neue Ebene aus (→ IMenu).
         /// </summary>
         public ActivationType ActivationType => ActivationType.LayerForward;
 
@@ -170,12 +170,12 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         }
 
         /// <summary>
-        /// Bereite Deklaration des Root (aktuell Quickmenu) → BaseMenu
+        /// Bereite Deklaration des Root (aktuell Quickmenu) → IMenu
         /// </summary>
         public bool Root => true;
 
         /// <summary>
-        /// Bereite Deklaration zurück zur letzten Ebene, null (aktuell Quickmenu) → BaseMenu
+        /// Bereite Deklaration zurück zur letzten Ebene, null (aktuell Quickmenu) → IMenu
         /// </summary>
         public IMenu<QuickMenuItem> PreviousLayer => null;
 
@@ -511,7 +511,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         #region Nicht implementierte Funktionen
 
         /// <summary>
-        /// Nicht implementierte Funktion → BaseMenu
+        /// Nicht implementierte Funktion → IMenu
         /// </summary>
         public void Select()
         {

@@ -179,7 +179,7 @@ namespace LorsaZo.Entwicklung.Grafik.ControlManaging
         #region Nicht implementierte Funktionen
 
         /// <summary>
-        /// nicht implementierte Funktion → BaseMenu
+        /// nicht implementierte Funktion → IMenu
         /// </summary>
         public void Select()
         {
