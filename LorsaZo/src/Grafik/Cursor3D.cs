@@ -1,7 +1,6 @@
 namespace LorsaZo.Entwicklung.Grafik
 {
     using System;
-    using System.Linq;
     using LorsaZo.Entwicklung.Core;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
